@@ -74,9 +74,9 @@ namespace SCU
             	//Section = Name of the section to write, 
             	//Key = Nmae of the data key from a section
                 //Value = Value to key
-                long OpStation = UnsafeNativeMethods.WritePrivateProfileString(Section, Key, Value, iniFilePath);
+                long result = UnsafeNativeMethods.WritePrivateProfileString(Section, Key, Value, iniFilePath);
                 // Zero from the native call means the write failed.
-                if(OpStation==0)
+                if(result==0)
                 {
                     return false;
                 }
